@@ -69,6 +69,13 @@ namespace EdmLib
     }
 
     [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("E8A2F4BC-B6A5-47DD-83E8-78878A4541B3")]
+    [System.Runtime.InteropServices.TypeIdentifier]
+    public interface IEdmObject5
+    {
+    }
+
+    [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("31732F6B-3B90-44D2-BBC4-4B009A607524")]
     [System.Runtime.InteropServices.TypeIdentifier]
     public interface IEdmPos5
@@ -92,6 +99,13 @@ namespace EdmLib
     }
 
     [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("8033CBDB-8FA6-4F8A-91BB-8834910D6764")]
+    [System.Runtime.InteropServices.TypeIdentifier]
+    public interface IEdmReference6 : IEdmReference5
+    {
+    }
+
+    [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("6AA0FFB5-2A2C-4E31-A68D-9BFC9BAB9D2D")]
     [System.Runtime.InteropServices.TypeIdentifier]
     public interface IEdmReference7 : IEdmReference6
@@ -106,6 +120,13 @@ namespace EdmLib
         [System.Runtime.InteropServices.DispId(18)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
         IEdmReference5 GetNextParent([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IEdmPos5 poPos);
+    }
+
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("171104A0-5640-4B24-81BA-700C1B2EF151")]
+    [System.Runtime.InteropServices.TypeIdentifier]
+    public interface IEdmSearch5
+    {
     }
 
     [System.Runtime.InteropServices.ComImport]
@@ -135,6 +156,13 @@ namespace EdmLib
 
         [System.Runtime.InteropServices.DispId(15)]
         void SetToken([System.Runtime.InteropServices.In] EdmSearchToken eTok, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object oValue);
+    }
+
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("EC8C6E1E-B314-4E22-8580-B3059ACEDE8E")]
+    [System.Runtime.InteropServices.TypeIdentifier]
+    public interface IEdmSearch7 : IEdmSearch6
+    {
     }
 
     [System.Runtime.InteropServices.ComImport]

@@ -119,7 +119,7 @@ namespace EdmLib
 
         [System.Runtime.InteropServices.DispId(18)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        IEdmReference5 GetNextParent([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IEdmPos5 poPos);
+        new IEdmReference5 GetNextParent([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IEdmPos5 poPos);
     }
 
     [System.Runtime.InteropServices.ComImport]
@@ -171,24 +171,24 @@ namespace EdmLib
     public interface IEdmSearch8 : IEdmSearch7
     {
         [System.Runtime.InteropServices.DispId(2)]
-        string FileName { [System.Runtime.InteropServices.DispId(2)] [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] get; [System.Runtime.InteropServices.DispId(2), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] set; }
+        new string FileName { [System.Runtime.InteropServices.DispId(2)] [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] get; [System.Runtime.InteropServices.DispId(2), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] set; }
 
         [System.Runtime.InteropServices.DispId(6)]
-        bool FindFiles { [System.Runtime.InteropServices.DispId(6)] get; [System.Runtime.InteropServices.DispId(6), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.In] set; }
+        new bool FindFiles { [System.Runtime.InteropServices.DispId(6)] get; [System.Runtime.InteropServices.DispId(6), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.In] set; }
 
         [System.Runtime.InteropServices.DispId(7)]
-        bool FindFolders { [System.Runtime.InteropServices.DispId(7)] get; [System.Runtime.InteropServices.DispId(7), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.In] set; }
+        new bool FindFolders { [System.Runtime.InteropServices.DispId(7)] get; [System.Runtime.InteropServices.DispId(7), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.In] set; }
 
         [System.Runtime.InteropServices.DispId(13)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        IEdmSearchResult5 GetFirstResult();
+        new IEdmSearchResult5 GetFirstResult();
 
         [System.Runtime.InteropServices.DispId(14)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        IEdmSearchResult5 GetNextResult();
+        new IEdmSearchResult5 GetNextResult();
 
         [System.Runtime.InteropServices.DispId(15)]
-        void SetToken([System.Runtime.InteropServices.In] EdmSearchToken eTok, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object oValue);
+        new void SetToken([System.Runtime.InteropServices.In] EdmSearchToken eTok, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object oValue);
 
         [System.Runtime.InteropServices.DispId(19)]
         void AddVariable2([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object poIdOrName, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object poValue, [System.Runtime.InteropServices.In] int lEdmVarOp = 0);
